@@ -156,7 +156,7 @@ public class ActionBulletCam : MonoBehaviour {
                 //Invoke Back to normal camera
                 Invoke("BackToNormalCamera", 1.0f); //back to normal after 1.0 sec
                 //Instantiate another bullet camera at the current position of the bullet
-                lastPointCamera2 = (GameObject)Instantiate(lastPointCamera, transform.position , transform.rotation);
+                lastPointCamera2 = (GameObject)Instantiate(lastPointCamera.gameObject, transform.position , transform.rotation);
 
 
                 //Destroy enemy at the same time
