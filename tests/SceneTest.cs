@@ -6,7 +6,7 @@ using Xunit;
 // The engine stand-in's state is static, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each test starts with no PlayerPrefs and reads what the scene prints.</summary>
+/// <summary>Each test starts with no PlayerPrefs and reads what the scene prints and draws.</summary>
 public abstract class SceneTest
 {
     protected readonly StringWriter output = new StringWriter();
@@ -18,5 +18,5 @@ public abstract class SceneTest
         System.Console.SetOut(output);
     }
 
-    protected static bool Drew(string line) { return Engine.drawn.Any(d => d.StartsWith(line + " ")); }
+    protected static bool Drew(string line) { return Engine.drawn.Any(d => (d + " ").StartsWith(line + " ")); }
 }
