@@ -23,7 +23,7 @@ class Handler(BaseHTTPRequestHandler):
             account = url.path[len('/getdata/'):-len('.php')]
             with open(DATA) as data:
                 for line in data:
-                    fields = line.split()
+                    fields = line.split('#')[0].split()
                     if len(fields) == 3 and fields[:2] == [account, game]:
                         codes = fields[2]
         body = (codes or 'not found').encode()
