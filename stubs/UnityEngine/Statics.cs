@@ -14,7 +14,7 @@ namespace UnityEngine
         public static float fixedDeltaTime = 0.02f;
     }
 
-    /// <summary>Kept in a file, written at every change, so the values survive a restart.</summary>
+    /// <summary>Kept in a file, written when a value changes, so the values survive a restart.</summary>
     public static class PlayerPrefs
     {
         private static string path = "PlayerPrefs.txt";
@@ -38,7 +38,13 @@ namespace UnityEngine
             }
         }
 
-        static void Set(string key, object value) { Values[key] = value; Save(); }
+        static void Set(string key, object value)
+        {
+            object old;
+            if (Values.TryGetValue(key, out old) && old.Equals(value)) return;
+            Values[key] = value;
+            Save();
+        }
         public static void SetInt(string key, int value) { Set(key, value); }
         public static void SetString(string key, string value) { Set(key, value); }
         public static int GetInt(string key) { object v; return Values.TryGetValue(key, out v) && v is int ? (int)v : 0; }
