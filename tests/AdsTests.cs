@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -158,6 +159,17 @@ public class AdsTests : SceneTest
         }
         StandInAds.ready.Clear();
         Assert.DoesNotContain(" shown", Pressed(750, 50));
+    }
+
+    [Fact]
+    public void ACodeOneFetchedAfterAStartWithoutOneFallsBackAsNoInterstitialWasMade()
+    {
+        typeof(AdCallerScript).GetField("interstitial", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        PlayerPrefs.SetString("onGameOver", "0");
+        Engine.Frame();
+        PlayerPrefs.SetString("onPause", "1");
+        Assert.Contains(Chartboost + " shown", Pressed(750, 50));
+        Assert.Equal(0, PlayerPrefs.GetInt("Pause"));
     }
 
     [Fact]

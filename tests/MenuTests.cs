@@ -70,15 +70,16 @@ public class MenuTests : SceneTest
         string one = Clicked(300, 380);
         Assert.Contains("Application.LoadLevel(1)", one);
         Assert.Contains("Handheld.StartActivityIndicator()", one);
-        string lockedTwo = Clicked(640, 380);
-        Assert.Contains("Application.LoadLevel(2)", lockedTwo);
-        Assert.DoesNotContain("Handheld", lockedTwo);
+        string locked = Clicked(640, 380) + Clicked(970, 380);
+        Assert.DoesNotContain("Application.LoadLevel", locked);
+        Assert.DoesNotContain("Handheld", locked);
 
         PlayerPrefs.SetInt("Level1", 1);
         Engine.Frame();
         Assert.False(Drew(LevelTwoLock));
         Assert.True(Drew(LevelThreeLock));
-        Assert.Contains("Handheld.StartActivityIndicator()", Clicked(640, 380));
+        string two = Clicked(640, 380);
+        Assert.True(two.Contains("Application.LoadLevel(2)") && two.Contains("Handheld.StartActivityIndicator()"));
         PlayerPrefs.SetInt("Level2", 1);
         Engine.Frame();
         Assert.False(Drew(LevelThreeLock));

@@ -45,7 +45,7 @@ public class AdButtons : MonoBehaviour {
 
         if (GUI.Button(new Rect(500, 250, 500, 100), "Destroy Banner"))
         {
-            // Throws if no banner was ever requested, as bannerView stays null.
+            // Does nothing if no banner was ever requested.
             GameObject.Find("AdCallerObject").GetComponent<AdCallerScript>().destroyBanner();
         }
     }

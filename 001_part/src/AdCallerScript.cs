@@ -110,6 +110,8 @@ public class AdCallerScript : MonoBehaviour {
 
     public void RequestInterstitial()
     {
+        if (interstitial != null)
+            interstitial.Destroy();
         interstitial = new InterstitialAd(PlayerPrefs.GetString("AdmobInter"));
         AdRequest request = new AdRequest.Builder().Build();
         interstitial.LoadAd(request);
@@ -117,7 +119,8 @@ public class AdCallerScript : MonoBehaviour {
 
     public void destroyBanner()
     {
-        bannerView.Destroy();
+        if (bannerView != null)
+            bannerView.Destroy();
     }
 
     //Initialize ads according to admob, heyzap, chartboost, and unity
@@ -151,8 +154,8 @@ public class AdCallerScript : MonoBehaviour {
                 //If the response from the server is 1, cache for admob
                 case 1:
                     Debug.Log("Admob initialization");
-                    // If more than one moment picks code 1, each call makes a new interstitial
-                    // that replaces the one before.
+                    // If more than one moment picks code 1, each call destroys the interstitial
+                    // before and makes a new one in its place.
                     RequestInterstitial();
                     break;
                 //If the response from the server is 2, cache for heyzap
@@ -228,9 +231,9 @@ public class AdCallerScript : MonoBehaviour {
             //If the response from the server is 1, then display admob interstitial ad
             case 1:
                 Debug.Log("Show Admob interstitial");
-                // No null check here, unlike the other branches; interstitial is only made when
-                // some moment used code 1 or later shows in this branch.
-                if (interstitial.IsLoaded())
+                // interstitial is only made when some moment used code 1 at start, or when one
+                // has been shown, so a code 1 fetched later finds none and falls back.
+                if (interstitial != null && interstitial.IsLoaded())
                 {
                     interstitial.Show();
                     // A shown AdMob interstitial cannot be shown again, so a new one is loaded

@@ -271,8 +271,8 @@ public class menu_all : MonoBehaviour
                 level1 = false;
                 menu = true;
             }
-            // While "leveltwo" is 0 the level-two button is active, and its lock overlay shows
-            // until Level2Chk becomes 1.
+            // While "leveltwo" is 0 the level-two button shows; it loads level two once Level2Chk
+            // is 1, and its lock overlay shows until then.
             if (leveltwo == 0)
             {
                 if (GUI.Button(new Rect(SW * 0.39f, SH * 0.35f, SW * 0.22f, SH * 0.25f), string.Empty, mySkin.customStyles[11]))
@@ -280,8 +280,8 @@ public class menu_all : MonoBehaviour
                     if (Level2Chk == 1)
                     {
                         StartCoroutine(Load());
+                        Application.LoadLevel(2);
                     }
-                    Application.LoadLevel(2);
                 }
                 if (Level2Chk == 0)
                 {
@@ -313,8 +313,8 @@ public class menu_all : MonoBehaviour
                     if (Level3Chk == 1)
                     {
                         StartCoroutine(Load());
+                        Application.LoadLevel(3);
                     }
-                    Application.LoadLevel(3);
                 }
                 if (Level3Chk == 0)
                 {

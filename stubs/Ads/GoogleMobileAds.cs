@@ -36,5 +36,11 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request) { StandInAds.Load("AdMob interstitial"); }
         public bool IsLoaded() { return StandInAds.IsReady("AdMob interstitial"); }
         public void Show() { StandInAds.Show("AdMob interstitial"); }
+
+        public void Destroy()
+        {
+            StandInAds.ready.Remove("AdMob interstitial");
+            Console.WriteLine("AdMob interstitial destroyed");
+        }
     }
 }
