@@ -231,8 +231,8 @@ public class AdCallerScript : MonoBehaviour {
             //If the response from the server is 1, then display admob interstitial ad
             case 1:
                 Debug.Log("Show Admob interstitial");
-                // interstitial is only made when some moment used code 1 at start, or when one
-                // has been shown, so a code 1 fetched later finds none and falls back.
+                // interstitial is only made at start when some moment used code 1, so a code 1
+                // fetched later finds none and falls back.
                 if (interstitial != null && interstitial.IsLoaded())
                 {
                     interstitial.Show();
