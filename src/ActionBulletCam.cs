@@ -92,8 +92,7 @@ public class ActionBulletCam : MonoBehaviour {
         //if the selection is 1, call the function LessDistance in rotateCamera
         if (GameObject.Find("Sniper_Anim").GetComponent<Gun>().selection == 1)
         {
-            GameObject temp = GameObject.FindGameObjectWithTag("BulletCamera");
-            temp.GetComponent<rotateCamera>().LessDistance(distance2);
+            GameObject.FindGameObjectWithTag("BulletCamera").GetComponent<rotateCamera>().LessDistance(distance2);
         }
 		
 		//Keep the distance with the start of the bullet camera

@@ -104,10 +104,7 @@ public class DB : MonoBehaviour {
         if (www.error == null)
         {
 
-            string dataString = string.Empty;
-            dataString = www.text;
-            string[] splitDataString = null;
-            splitDataString = dataString.Split(','); ;
+            string[] splitDataString = www.text.Split(',');
 
             PlayerPrefs.SetString("onLoad", splitDataString[onLoadPlace]);
             PlayerPrefs.SetString("onPause", splitDataString[onPausePlace]);

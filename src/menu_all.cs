@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 /// <summary>
 /// Main menu driven entirely from OnGUI; the splash, menu, level picker and quit dialog are chosen
@@ -178,10 +177,10 @@ public class menu_all : MonoBehaviour
                     GUI.DrawTexture(new Rect(0, 0, SW, SH), BG);
                     if (PlayerPrefs.GetString("MusicOn") == "True")
                     {
-                        // Width and height use integer division before the cast: a 1280x1000
-                        // screen gives 160 by 333. The x position is 80% of the width, 1024 on the
+                        // Width and height use integer division: a 1280x1000 screen gives 160
+                        // by 333. The x position is 80% of the width, 1024 on the
                         // same screen.
-                        if (GUI.Button(new Rect(Screen.width / 1.25f, Screen.height / 14.0f, (float)(Screen.width / 8), (float)(Screen.height / 3)), musicOnText, mySkin.customStyles[0]))
+                        if (GUI.Button(new Rect(Screen.width / 1.25f, Screen.height / 14.0f, Screen.width / 8, Screen.height / 3), musicOnText, mySkin.customStyles[0]))
                         {
                             PlayerPrefs.SetString("MusicOn", "False");
                             music.enabled = false;
@@ -190,7 +189,7 @@ public class menu_all : MonoBehaviour
                     }
                     else
                     {
-                        if (GUI.Button(new Rect(Screen.width / 1.25f, Screen.height / 14.0f, (float)(Screen.width / 8), (float)(Screen.height / 3)), musicOffText, mySkin.customStyles[0]))
+                        if (GUI.Button(new Rect(Screen.width / 1.25f, Screen.height / 14.0f, Screen.width / 8, Screen.height / 3), musicOffText, mySkin.customStyles[0]))
                         {
                             PlayerPrefs.SetString("MusicOn", "True");
                             music.enabled = true;
@@ -201,7 +200,7 @@ public class menu_all : MonoBehaviour
                     {
                         // Placed at 1/1.12 of the width, about 89%, to the right of the music
                         // toggle.
-                        if (GUI.Button(new Rect(Screen.width / 1.12f, Screen.height / 14.0f, (float)(Screen.width / 8), (float)(Screen.height / 3)), texSoundOn, mySkin.customStyles[0]))
+                        if (GUI.Button(new Rect(Screen.width / 1.12f, Screen.height / 14.0f, Screen.width / 8, Screen.height / 3), texSoundOn, mySkin.customStyles[0]))
                         {
                             PlayerPrefs.SetString("SoundOn", "False");
                             AudioListener.volume = 0;
@@ -210,7 +209,7 @@ public class menu_all : MonoBehaviour
                     }
                     else
                     {
-                        if (GUI.Button(new Rect(Screen.width / 1.12f, Screen.height / 14.0f, (float)(Screen.width / 8), (float)(Screen.height / 3)), texSoundOff, mySkin.customStyles[0]))
+                        if (GUI.Button(new Rect(Screen.width / 1.12f, Screen.height / 14.0f, Screen.width / 8, Screen.height / 3), texSoundOff, mySkin.customStyles[0]))
                         {
                             PlayerPrefs.SetString("SoundOn", "True");
                             AudioListener.volume = 1;
@@ -223,7 +222,7 @@ public class menu_all : MonoBehaviour
                     {
                         level1 = true;
                         menu = false;
-                        GUI.DrawTexture(new Rect(SW * 0, SH * 0, SW, SH), BG1);
+                        GUI.DrawTexture(new Rect(0, 0, SW, SH), BG1);
                     }
                     // The Application.platform check comes after the button call, so the button is
                     // still drawn in the editor; only opening the link is skipped there.
