@@ -23,7 +23,7 @@ public class ActionBulletCam : MonoBehaviour {
 	//Bullet Hit
 	public GameObject bulletHit;
 	private GameObject bulletHitPoint;
-	private float distance2;
+	private float distanceToTarget;
 	public bool inAction;
     public GamePlayScript gamePlay;
 	
@@ -86,17 +86,17 @@ public class ActionBulletCam : MonoBehaviour {
 	void Update () {
         // Every Update looks up Sniper_Anim by name, so that object must exist and carry a Gun for
         // the whole flight.
-        Vector3 gunPosition = GameObject.Find("Sniper_Anim").GetComponent<Gun>().distance;
-        //find Distance between the gun position and the bullet distance
-        distance2 = Vector3.Distance(gunPosition,gameObject.transform.position);
+        Vector3 targetPoint = GameObject.Find("Sniper_Anim").GetComponent<Gun>().distance;
+        //find the distance between the point the gun aimed at and the bullet
+        distanceToTarget = Vector3.Distance(targetPoint,gameObject.transform.position);
         //if the selection is 1, call the function LessDistance in rotateCamera
         if (GameObject.Find("Sniper_Anim").GetComponent<Gun>().selection == 1)
         {
-            GameObject.FindGameObjectWithTag("BulletCamera").GetComponent<rotateCamera>().LessDistance(distance2);
+            GameObject.FindGameObjectWithTag("BulletCamera").GetComponent<rotateCamera>().LessDistance(distanceToTarget);
         }
 		
 		//Keep the distance with the start of the bullet camera
-		if (distance2 == 2){
+		if (distanceToTarget == 2){
 			//Keep the position and rotation of the bullet camera
 			lastPoint = this.transform.position;
 			lastRotation = this.transform.rotation;
@@ -104,7 +104,7 @@ public class ActionBulletCam : MonoBehaviour {
 
         // The slow-motion band is 7 to 10 units; checkCamera2 makes the time change happen only
         // once per bullet even over many frames in the band.
-        if (distance2 < 10f && distance2 > 7f)
+        if (distanceToTarget < 10f && distanceToTarget > 7f)
         {
             if (!checkCamera2)
             {
@@ -116,7 +116,7 @@ public class ActionBulletCam : MonoBehaviour {
                 checkCamera2 = true;
             }
         }
-		else if (distance2 <= 5f) {
+		else if (distanceToTarget <= 5f) {
             // The impact block runs once; without checkCamera the cash, Dead call and spawns would
             // repeat every frame under 5 units.
             if (!checkCamera)

@@ -33,7 +33,7 @@ public class AdCallerScript : MonoBehaviour {
     private int gameOverAdValue = 2;
     private int levelClearAdValue = 3;
     private int rewardVideoAdValue = 4;
-    private int numberOfAds = 4;
+    private int lastAdValue = 4;
    
 	// Use this for initialization
 	void Start () {
@@ -143,7 +143,7 @@ public class AdCallerScript : MonoBehaviour {
             int.Parse(PlayerPrefs.GetString("onRewardVideo"))
         };
         // Uses <= so i goes 0 to 4, which covers all five entries.
-        for (int i = 0; i <= numberOfAds; i++)
+        for (int i = 0; i <= lastAdValue; i++)
         {
             switch (intendedAdType[i])
             {
@@ -198,31 +198,31 @@ public class AdCallerScript : MonoBehaviour {
     void showAds(int adPosition)
     {
         Debug.Log("In show ads");
-        string tempHolder = null;
+        string momentKey = null;
 
         switch (adPosition)
         {
             case 0:
-                tempHolder = "onLoad";
+                momentKey = "onLoad";
                 break;
             case 1:
-                tempHolder = "onPause";
+                momentKey = "onPause";
                 break;
             case 2:
-                tempHolder = "onGameOver";
+                momentKey = "onGameOver";
                 break;
             case 3:
-                tempHolder = "onLevelClear";
+                momentKey = "onLevelClear";
                 break;
             case 4:
-                tempHolder = "onRewardVideo";
+                momentKey = "onRewardVideo";
                 break;
             default:
                 Debug.Log("Invalid value from server");
                 break;
         }
-        // With an adPosition outside 0 to 4, tempHolder stays null and this line throws.
-        switch (int.Parse(PlayerPrefs.GetString(tempHolder)))
+        // With an adPosition outside 0 to 4, momentKey stays null and this line throws.
+        switch (int.Parse(PlayerPrefs.GetString(momentKey)))
         {
             //If the response from the server is 0, then no ad will be displayed
             case 0:
