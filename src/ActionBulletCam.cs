@@ -15,9 +15,9 @@ public class ActionBulletCam : MonoBehaviour {
 	private Vector3 lastPoint;
 	private Quaternion lastRotation;
 	public Camera bulletCamera;
-	private bool checkCamera2;
+	private bool slowMotionStarted;
 	private bool shoot;
-	private bool checkCamera;
+	private bool impactHandled;
 	public Camera lastPointCamera;
 	public GameObject lastPointCamera2;
 	//Bullet Hit
@@ -29,8 +29,8 @@ public class ActionBulletCam : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		checkCamera = false;
-		checkCamera2 = false;
+		impactHandled = false;
+		slowMotionStarted = false;
         inAction = true;
         gamePlay = GameObject.Find("GamePlayManager").GetComponent<GamePlayScript>();
 		//Find the bullet and parent
@@ -102,26 +102,26 @@ public class ActionBulletCam : MonoBehaviour {
 			lastRotation = this.transform.rotation;
 		}
 
-        // The slow-motion band is 7 to 10 units; checkCamera2 makes the time change happen only
-        // once per bullet even over many frames in the band.
+        // The slow-motion band is 7 to 10 units; slowMotionStarted makes the time change happen
+        // only once per bullet even over many frames in the band.
         if (distanceToTarget < 10f && distanceToTarget > 7f)
         {
-            if (!checkCamera2)
+            if (!slowMotionStarted)
             {
                 // At a timeScale of 0.1 the physics step becomes 0.02 * 0.1 = 0.002 seconds, so
                 // physics stays smooth in slow motion.
                 Time.timeScale = .1f;
                 Time.fixedDeltaTime = .02f * Time.timeScale;
 
-                checkCamera2 = true;
+                slowMotionStarted = true;
             }
         }
 		else if (distanceToTarget <= 5f) {
-            // The impact block runs once; without checkCamera the cash, Dead call and spawns would
-            // repeat every frame under 5 units.
-            if (!checkCamera)
+            // The impact block runs once; without impactHandled the cash, Dead call and spawns
+            // would repeat every frame under 5 units.
+            if (!impactHandled)
             {
-                checkCamera = true;
+                impactHandled = true;
 
                 //disable this bulletCamera
                 bulletCamera.enabled = false;
