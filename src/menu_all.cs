@@ -177,9 +177,8 @@ public class menu_all : MonoBehaviour
                     GUI.DrawTexture(new Rect(0, 0, SW, SH), BG);
                     if (PlayerPrefs.GetString("MusicOn") == "True")
                     {
-                        // Width and height use integer division: a 1280x1000 screen gives 160
-                        // by 333. The x position is 80% of the width, 1024 on the
-                        // same screen.
+                        // Width and height use integer division: a 1280x1000 screen gives
+                        // 160 by 333. The x position is 80% of the width, 1024 on the same screen.
                         if (GUI.Button(new Rect(Screen.width / 1.25f, Screen.height / 14.0f, Screen.width / 8, Screen.height / 3), musicOnText, mySkin.customStyles[0]))
                         {
                             PlayerPrefs.SetString("MusicOn", "False");
